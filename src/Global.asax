@@ -1,0 +1,1 @@
+<%@ Application Codebehind="Global.asax.cs" Inherits="AlroTec.MvcApplication" Language="C#" %>

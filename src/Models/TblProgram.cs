@@ -1,0 +1,11 @@
+using System.ComponentModel.DataAnnotations;
+
+namespace AlroTec
+{
+    public class TblProgram
+    {
+        [Key]
+        public decimal ProgramCode { get; set; }
+        public string Program { get; set; }
+    }
+}
