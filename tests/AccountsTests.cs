@@ -10,5 +10,34 @@ namespace AlroTec.Tests
             var response = await Site.Client().GetAsync("Home/Index");
             Assert.Equal("/Accounts/Login", Site.PathOf(response));
         }
+
+        [Fact]
+        public async Task WrongPasswordShowsFormAgainWithoutCookie() {
+            var cookies = new CookieContainer();
+            var response = await Site.Client(cookies).PostAsync("Accounts/Login", Site.Form("UserName", "admin", "Password", "wrong"));
+            var page = await response.Content.ReadAsStringAsync();
+            Assert.Equal("/Accounts/Login", Site.PathOf(response));
+            Assert.Contains("Wrong user name or password.", page);
+            Assert.Contains("name=\"Password\"", page);
+            Assert.Null(cookies.GetCookies(Site.Url)["userCookie"]);
+        }
+
+        [Fact]
+        public async Task RightPasswordSetsCookieAndOpensHome() {
+            var cookies = new CookieContainer();
+            var client = Site.Client(cookies);
+            var response = await client.PostAsync("Accounts/Login", Site.Form("UserName", "admin", "Password", "secret"));
+            Assert.Equal("/Home/Index", Site.PathOf(response));
+            Assert.Equal("userCode=1", cookies.GetCookies(Site.Url)["userCookie"].Value);
+            Assert.Equal("/Home/Index", Site.PathOf(await client.GetAsync("Home/Index")));
+        }
+
+        [Fact]
+        public async Task UserCookieAloneOpensPrograms() {
+            var cookies = new CookieContainer();
+            cookies.Add(Site.Url, new Cookie("userCookie", "userCode=1"));
+            var response = await Site.Client(cookies).GetAsync("Programs/Index");
+            Assert.Equal("/Programs/Index", Site.PathOf(response));
+        }
     }
 }
