@@ -64,6 +64,10 @@ namespace AlroTec.Controllers
         }
 
 
+        protected override FileContentResult File(byte[] fileContents, string contentType, string fileDownloadName) {
+            return new MonoFileContentResult(fileContents, contentType) { FileDownloadName = fileDownloadName };
+        }
+
         private Dictionary<string,string> GetFullEmpDetails(decimal empCode) {
             using (AlroTecEntities db = new AlroTecEntities()) {
                 Dictionary<string, string> results = new Dictionary<string, string>();
