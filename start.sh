@@ -24,6 +24,6 @@ mkdir $run/logs
 fastcgi-mono-server4 /applications=/:$site/ /socket=tcp:127.0.0.1:9000 &
 nginx -p $run -c $PWD/nginx.conf &
 trap 'kill $(jobs -p); rm -rf $run' EXIT
-until curl -so /dev/null http://127.0.0.1:8080/Accounts/Login; do sleep 1; done
+until curl -sfo /dev/null http://127.0.0.1:8080/Accounts/Login; do sleep 1; done
 echo "serving at http://127.0.0.1:8080/"
 if [ "$1" = test ]; then dotnet test tests; else wait; fi
