@@ -30,8 +30,9 @@ namespace AlroTec.Tests
             return await client.PostAsync(path, Form(hidden.Concat(pairs).ToArray()));
         }
 
+        // Where the response ended, once it is a page that the site served without error.
         public static string PathOf(HttpResponseMessage response) {
-            return response.RequestMessage.RequestUri.AbsolutePath;
+            return response.EnsureSuccessStatusCode().RequestMessage.RequestUri.AbsolutePath;
         }
     }
 }
