@@ -25,19 +25,18 @@ namespace AlroTec.Tests
         [Fact]
         public async Task RightPasswordSetsCookieAndOpensHome() {
             var cookies = new CookieContainer();
-            var client = Site.Client(cookies);
-            var response = await client.PostAsync("Accounts/Login", Site.Form("UserName", "admin", "Password", "secret"));
+            var response = await Site.Client(cookies).PostAsync("Accounts/Login", Site.Form("UserName", "admin", "Password", "secret"));
             Assert.Equal("/Home/Index", Site.PathOf(response));
-            Assert.Equal("userCode=1", cookies.GetCookies(Site.Url)["userCookie"].Value);
-            Assert.Equal("/Home/Index", Site.PathOf(await client.GetAsync("Home/Index")));
+            var cookieAlone = new CookieContainer();
+            cookieAlone.Add(Site.Url, cookies.GetCookies(Site.Url)["userCookie"]);
+            Assert.Equal("/Home/Index", Site.PathOf(await Site.Client(cookieAlone).GetAsync("Home/Index")));
         }
 
         [Fact]
-        public async Task UserCookieAloneOpensPrograms() {
+        public async Task UserCookieNotSetBySignInOpensNothing() {
             var cookies = new CookieContainer();
             cookies.Add(Site.Url, new Cookie("userCookie", "userCode=1"));
-            var response = await Site.Client(cookies).GetAsync("Programs/Index");
-            Assert.Equal("/Programs/Index", Site.PathOf(response));
+            Assert.False((await Site.Client(cookies).GetAsync("Programs/Index")).IsSuccessStatusCode);
         }
     }
 }

@@ -1,6 +1,8 @@
 using System;
 using System.Linq;
+using System.Text;
 using System.Web;
+using System.Web.Security;
 
 namespace AlroTec.App_Files
 {
@@ -11,7 +13,7 @@ namespace AlroTec.App_Files
                 return (TblUser)HttpContext.Current.Session["user"];
             }else if (HttpContext.Current.Request.Cookies.Get("userCookie") != null) {
                 var userCookie = HttpContext.Current.Request.Cookies.Get("userCookie");
-                decimal userCode = Convert.ToDecimal(userCookie["userCode"]);
+                decimal userCode = Convert.ToDecimal(Encoding.UTF8.GetString(MachineKey.Decode(userCookie["userCode"], MachineKeyProtection.All)));
                 using (AlroTecEntities db = new AlroTecEntities()) {
                     var data = db.TblUsers.FirstOrDefault(f => f.UserCode == userCode);
                     if (data != null) {

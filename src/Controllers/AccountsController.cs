@@ -1,7 +1,9 @@
 using System;
 using System.Linq;
+using System.Text;
 using System.Web;
 using System.Web.Mvc;
+using System.Web.Security;
 
 namespace AlroTec.Controllers
 {
@@ -25,7 +27,7 @@ namespace AlroTec.Controllers
                 }
                 Session["user"] = user;
                 HttpCookie userCookie = new HttpCookie("userCookie");
-                userCookie["userCode"] = user.UserCode.ToString();
+                userCookie["userCode"] = MachineKey.Encode(Encoding.UTF8.GetBytes(user.UserCode.ToString()), MachineKeyProtection.All);
                 Response.Cookies.Add(userCookie);
                 return RedirectToAction("Index", "Home");
             }
