@@ -1,3 +1,4 @@
+using System.Net;
 using Xunit;
 
 namespace AlroTec.Tests
@@ -20,7 +21,9 @@ namespace AlroTec.Tests
         [InlineData("ExportContact", "Ali Khan_Acme_1_contact.txt", "Employee Name:\nAli Khan", "Contact2:\n0300-2222222", "Address:\nLahore", "Location Links:\nhttps://maps.example/ali")]
         [InlineData("ExportAnydesk", "Ali Khan_Acme_1_anydesk.txt", "Employee Name:\nAli Khan", "Anydesk:\n111 222 333", "PTCL:\n042-3333333", "Email:\nali@acme.pk")]
         public async Task ExportSendsEmployeeFile(string export, string fileName, params string[] fields) {
-            var response = await Site.Client().GetAsync("Home/" + export + "?EmployeeCode=1");
+            var path = "Home/" + export + "?EmployeeCode=1";
+            Assert.Equal("/Accounts/Login", Site.PathOf(await Site.Client().GetAsync(path)));
+            var response = await (await Site.SignedIn()).GetAsync(path);
             var text = await response.Content.ReadAsStringAsync();
             Assert.Equal(fileName, response.Content.Headers.ContentDisposition.FileName.Trim('"'));
             foreach (var field in fields) {
@@ -30,13 +33,13 @@ namespace AlroTec.Tests
 
         [Fact]
         public async Task ExportOfUnknownOrBadCode() {
-            var client = Site.Client();
+            var client = await Site.SignedIn();
             var unknown = await client.GetAsync("Home/ExportData?EmployeeCode=99");
             Assert.Equal("NA_NA_99.txt", unknown.Content.Headers.ContentDisposition.FileName.Trim('"'));
             Assert.Equal("", await unknown.Content.ReadAsStringAsync());
             var bad = await client.GetAsync("Home/ExportData?EmployeeCode=abc");
             Assert.Null(bad.Content.Headers.ContentDisposition);
-            Assert.Equal("", await bad.Content.ReadAsStringAsync());
+            Assert.Equal(HttpStatusCode.BadRequest, bad.StatusCode);
         }
     }
 }

@@ -2,6 +2,7 @@ using AlroTec.App_Files;
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Net;
 using System.Text;
 using System.Web;
 using System.Web.Mvc;
@@ -21,46 +22,55 @@ namespace AlroTec.Controllers
             }
         }
 
-		public FileResult ExportData(String EmployeeCode)
+		public ActionResult ExportData(String EmployeeCode)
 		{
+            if (UtilityClass.getSession() == null) {
+                return RedirectToAction("Login", "Accounts");
+            }
             try {
                 decimal empCode = Convert.ToDecimal(EmployeeCode);
                 Dictionary<string, string> dataDict = GetFullEmpDetails(empCode);
-                byte[] dataBytes = Encoding.ASCII.GetBytes(dataDict["data"]);
+                byte[] dataBytes = Encoding.UTF8.GetBytes(dataDict["data"]);
                 string fileName = dataDict["empName"] + "_" + dataDict["companyName"] + "_" + empCode.ToString()+ ".txt";
                 return File(dataBytes, "application/octet-stream", fileName);
             }catch (Exception) {
 
             }
-            return null;
+            return new HttpStatusCodeResult(HttpStatusCode.BadRequest);
 		}
 
-        public FileResult ExportContact(String EmployeeCode) {
+        public ActionResult ExportContact(String EmployeeCode) {
+            if (UtilityClass.getSession() == null) {
+                return RedirectToAction("Login", "Accounts");
+            }
             try {
                 decimal empCode = Convert.ToDecimal(EmployeeCode);
                 Dictionary<string, string> dataDict = GetEmpContactDetails(empCode);
-                byte[] dataBytes = Encoding.ASCII.GetBytes(dataDict["data"]);
+                byte[] dataBytes = Encoding.UTF8.GetBytes(dataDict["data"]);
                 string fileName = dataDict["empName"] + "_" + dataDict["companyName"] + "_" + empCode.ToString() + "_contact.txt";
                 return File(dataBytes, "application/octet-stream", fileName);
             }
             catch (Exception) {
 
             }
-            return null;
+            return new HttpStatusCodeResult(HttpStatusCode.BadRequest);
         }
 
-        public FileResult ExportAnydesk(String EmployeeCode) {
+        public ActionResult ExportAnydesk(String EmployeeCode) {
+            if (UtilityClass.getSession() == null) {
+                return RedirectToAction("Login", "Accounts");
+            }
             try {
                 decimal empCode = Convert.ToDecimal(EmployeeCode);
                 Dictionary<string, string> dataDict = GetEmpAnyDeskDetails(empCode);
-                byte[] dataBytes = Encoding.ASCII.GetBytes(dataDict["data"]);
+                byte[] dataBytes = Encoding.UTF8.GetBytes(dataDict["data"]);
                 string fileName = dataDict["empName"] + "_" + dataDict["companyName"] + "_" + empCode.ToString() + "_anydesk.txt";
                 return File(dataBytes, "application/octet-stream", fileName);
             }
             catch (Exception) {
 
             }
-            return null;
+            return new HttpStatusCodeResult(HttpStatusCode.BadRequest);
         }
 
 
