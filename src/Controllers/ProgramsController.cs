@@ -123,6 +123,10 @@ namespace AlroTec.Controllers
                 return RedirectToAction("Login", "Accounts");
             }
             TblProgram tblProgram = db.TblPrograms.Find(id);
+            if (tblProgram == null)
+            {
+                return HttpNotFound();
+            }
             db.TblPrograms.Remove(tblProgram);
             db.SaveChanges();
             return RedirectToAction("Index");
