@@ -18,7 +18,7 @@ namespace AlroTec.App_Files
                     var data = db.TblUsers.FirstOrDefault(f => f.UserCode == userCode);
                     if (data != null) {
                         HttpContext.Current.Session["user"] = data;
-                        return (TblUser)HttpContext.Current.Session["user"];
+                        return data;
                     }
                 }
             }
